@@ -1,5 +1,8 @@
 using UnityEngine;
 
+public enum GameState { Playing, Paused, GameOver }
+public delegate void OnStateChangeHandler();
+
 /*
  * class GameStateManager
  */

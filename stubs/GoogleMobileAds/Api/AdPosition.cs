@@ -1,0 +1,8 @@
+// Stand-in for the ad service: only the bottom position.
+namespace GoogleMobileAds.Api
+{
+	public enum AdPosition
+	{
+		Bottom
+	}
+}

@@ -1,0 +1,12 @@
+// Stand-in for the ad service: what a reward video pays.
+using System;
+
+namespace GoogleMobileAds.Api
+{
+	public class Reward : EventArgs
+	{
+		public string Type { get; set; }
+
+		public double Amount { get; set; }
+	}
+}
