@@ -43,10 +43,6 @@ public class AdmobManager : MonoBehaviour {
 	}
 
 	void Start() {
-		// A copy being destroyed must not subscribe to the shared video a second time.
-		if (this != Instance) {
-			return;
-		}
 		bannerView = new BannerView(bannerId, AdSize.Banner, AdPosition.Bottom);
 		RequestInterstitial();
 

@@ -70,7 +70,8 @@ namespace UnityEngine {
 			PlayerPrefs.Save();
 		}
 
-		// Empties the world: every object, scene builder, coroutine and input goes.
+		// Empties the world as for a new start: every object, scene builder, coroutine and input
+		// goes, and PlayerPrefs are read again from their file.
 		public static void Reset() {
 			foreach (GameObject go in objects.ToArray()) {
 				Remove(go);
@@ -83,6 +84,8 @@ namespace UnityEngine {
 			nextTap = null;
 			pendingLevel = -1;
 			Time.timeScale = 1;
+			Time.realtimeSinceStartup = 0;
+			PlayerPrefs.Forget();
 			Input.keys.Clear();
 			Input.tapped = false;
 		}

@@ -77,6 +77,10 @@ namespace UnityEngine {
 			return Values.ContainsKey(key);
 		}
 
+		internal static void Forget() {
+			values = null;
+		}
+
 		public static void DeleteAll() {
 			Values.Clear();
 		}
