@@ -26,7 +26,6 @@ namespace UnityEngine {
 		class Routine {
 			public MonoBehaviour owner;
 			public IEnumerator body;
-			public Coroutine handle;
 			public float until;
 			public int frame;
 		}
@@ -262,22 +261,17 @@ namespace UnityEngine {
 			Routine routine = new Routine();
 			routine.owner = owner;
 			routine.body = body;
-			routine.handle = new Coroutine();
 			routines.Add(routine);
 			Step(routine);
-			return routine.handle;
+			return new Coroutine();
 		}
 
 		internal static void StopCoroutines(MonoBehaviour owner) {
 			foreach (Routine routine in routines.Where(r => r.owner == (object)owner).ToArray()) {
-				End(routine);
+				routines.Remove(routine);
 			}
 		}
 
-		static void End(Routine routine) {
-			routines.Remove(routine);
-			routine.handle.done = true;
-		}
 
 		// Runs the coroutine to its next yield: null waits a frame, WaitForSeconds game time.
 		static void Step(Routine routine) {
@@ -289,7 +283,7 @@ namespace UnityEngine {
 				more = false;
 			}
 			if (!more) {
-				End(routine);
+				routines.Remove(routine);
 				return;
 			}
 			routine.frame = frameCount;

@@ -132,6 +132,5 @@ namespace UnityEngine {
 	}
 
 	public class Coroutine : YieldInstruction {
-		internal bool done;
 	}
 }

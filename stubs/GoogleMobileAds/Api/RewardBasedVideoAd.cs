@@ -46,7 +46,7 @@ namespace GoogleMobileAds.Api
 				return;
 			}
 			loaded = false;
-			if (OnAdRewarded != null) OnAdRewarded(this, new Reward { Type = "coin", Amount = 1 });
+			if (OnAdRewarded != null) OnAdRewarded(this, new Reward());
 			if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
 		}
 	}
