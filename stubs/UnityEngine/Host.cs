@@ -128,17 +128,7 @@ namespace UnityEngine {
 			}
 			EachScript("LateUpdate");
 			Touch();
-			foreach (KeyValuePair<Object, float> due in destroys.ToArray()) {
-				if (due.Value <= gameTime) {
-					destroys.Remove(due);
-					GameObject go = due.Key as GameObject;
-					if (go != null) {
-						Remove(go);
-					} else {
-						due.Key.destroyed = true;
-					}
-				}
-			}
+			RemoveDue();
 			inFrame = false;
 			if (pendingLevel >= 0) {
 				int level = pendingLevel;
@@ -171,10 +161,20 @@ namespace UnityEngine {
 			foreach (GameObject go in built) {
 				Wake(go);
 			}
+			RemoveDue();
+		}
+
+		// The objects whose destroy is due by now.
+		static void RemoveDue() {
 			foreach (KeyValuePair<Object, float> due in destroys.ToArray()) {
-				if (due.Value <= gameTime && due.Key is GameObject) {
+				if (due.Value <= gameTime) {
 					destroys.Remove(due);
-					Remove((GameObject)due.Key);
+					GameObject go = due.Key as GameObject;
+					if (go != null) {
+						Remove(go);
+					} else {
+						due.Key.destroyed = true;
+					}
 				}
 			}
 		}
