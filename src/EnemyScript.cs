@@ -171,7 +171,7 @@ public class EnemyScript : AbstractEnemyScript {
 
 	public void ChangeDirection(string dir) {
 		currentDirection = dir;
-		transform.rotation = Quaternion.Euler(0f, dir == "right" ? 0f : 180f, 0f);
+		transform.rotation = Quaternion.Euler(0f, dir == "right" ? 0f : -180f, 0f);
 	}
 
 	/// <summary>

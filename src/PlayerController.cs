@@ -20,8 +20,8 @@ public class PlayerController : MonoBehaviour {
 
 	public void ChangeDirection(string dir) {
 		currentDirection = dir;
-		// y 0 faces right, 180 faces left.
-		transform.rotation = Quaternion.Euler(0f, dir == "right" ? 0f : 180f, 0f);
+		// y 0 faces right, -180 faces left (a quaternion y of -1, as the rays' checks take it).
+		transform.rotation = Quaternion.Euler(0f, dir == "right" ? 0f : -180f, 0f);
 	}
 
 	public void UseSkill() {

@@ -92,6 +92,7 @@ public class SoundManager : MonoBehaviour
 
         isSoundEnable = PlayerPrefs.GetInt("Sound") == 1 ? true : false;
         isMusicEnable = PlayerPrefs.GetInt("Music") == 1 ? true : false;
+        if (!isMusicEnable) StopMusic();
     }
 
     /*

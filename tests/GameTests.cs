@@ -79,6 +79,7 @@ public class GameTests : World {
 		Application.LoadLevel(0);
 		Assert.False(SoundManager.Instance.isMusicEnable);
 		Assert.False(SoundManager.Instance.isSoundEnable);
+		Assert.False(SoundManager.Instance.GetComponent<AudioSource>().enabled);
 	}
 
 	[Fact]

@@ -218,14 +218,15 @@ public class SkillTests : World {
 	[Fact]
 	public void WhiteZetsuExplodesOnTAndItsBlastKillsOnItsRay() {
 		Hero();
-		WhiteZetsu blast = Zetsu(2f, 1), tough = Zetsu(-2f, 11);
-		blast.isAttackWhenDie = true;
-		EnemyScript enemy = Enemy(4.5f);
+		WhiteZetsu blast = Zetsu(2f, 1), tough = Zetsu(-2f, 11), leftBlast = Zetsu(-5f, 1);
+		blast.isAttackWhenDie = leftBlast.isAttackWhenDie = true;
+		leftBlast.SetSide("right");
+		EnemyScript enemy = Enemy(4.5f), leftEnemy = Enemy(-7.5f);
 		Host.PressKey(KeyCode.T);
 		Host.Frame();
 		Assert.True(blast.isDie);
 		Assert.True(tough.isStun && !tough.isDie);
-		Assert.True(enemy.isDie);
+		Assert.True(enemy.isDie && leftEnemy.isDie);
 	}
 
 	[Fact]
