@@ -54,8 +54,8 @@ public class SasoriCenter : MonoBehaviour {
 	}
 
 	public Vector2 GetRayDirection(){
-		// Only a quaternion y of exactly -1, a 180° turn about Y, casts left.
-		if(transform.rotation.y==-1){
+		// A 180° turn about Y gives a quaternion y of about 1 or -1, no turn 0: past a half casts left.
+		if(Mathf.Abs(transform.rotation.y)>0.5f){
 			return Vector2.left;
 		}
 		else{

@@ -119,6 +119,16 @@ public class SkillTests : World {
 		EnemyScript second = Enemy(5.5f);
 		Host.Frame();
 		Assert.True(first.isDie && second.isDie);
+		SasoriCenter sasori = Make<SasoriCenter>(-3f, true);
+		ZetsuSumonCenter zetsu = Make<ZetsuSumonCenter>(3f, true);
+		sasori.transform.rotation = zetsu.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
+		sasori.rayOrigional = sasori.transform;
+		zetsu.rayOrigional = zetsu.transform;
+		sasori.rayLength = zetsu.rayLength = 2;
+		sasori.isAttackingTeleport = zetsu.isAttackingTeleport = true;
+		EnemyScript behindSasori = Enemy(-4.5f), behindZetsu = Enemy(1.5f);
+		Host.Frame();
+		Assert.True(behindSasori.isDie && behindZetsu.isDie);
 	}
 
 	[Fact]
