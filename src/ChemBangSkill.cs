@@ -29,6 +29,6 @@ public class ChemBangSkill : AbstractSkill1 {
 	public void GenSkillEffect(){
 		SoundManager.Instance.MakeSwordSound ();
 		// A new instance is made on every call and this method never destroys it.
-		GameObject effect = Instantiate (skillEffect, skillTransform.position, skillTransform.rotation) as GameObject;
+		Instantiate (skillEffect, skillTransform.position, skillTransform.rotation);
 	}
 }

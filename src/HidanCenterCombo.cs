@@ -38,7 +38,7 @@ public class HidanCenterCombo : MonoBehaviour {
 				}
 				lastXRight=pointX;
 				Vector2 pos = new Vector2 (transform.position.x + pointX, pointY);
-				GameObject newEnemy = Instantiate (skillObject, pos, pointRight.rotation) as GameObject;
+				Instantiate (skillObject, pos, pointRight.rotation);
 			}
 			else{
 				right = !right;
@@ -48,7 +48,7 @@ public class HidanCenterCombo : MonoBehaviour {
 				}
 				lastXLeft=pointX;
 				Vector2 pos = new Vector2 (transform.position.x - pointX, pointY);
-				GameObject newEnemy = Instantiate (skillObject, pos, pointLeft.rotation) as GameObject;
+				Instantiate (skillObject, pos, pointLeft.rotation);
 			
 			}
 

@@ -64,7 +64,7 @@ public class PicolloSkillCenter : SkillCenter {
 	}
 
 	public void SumonMiniBomb(){
-		GameObject bom = Instantiate (miniBomb, miniBombTransform.position, miniBombTransform.rotation) as GameObject;
+		Instantiate (miniBomb, miniBombTransform.position, miniBombTransform.rotation);
 		SoundManager.Instance.MakeSmallBlastSound ();
 	}
 

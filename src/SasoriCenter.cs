@@ -79,7 +79,7 @@ public class SasoriCenter : MonoBehaviour {
 			
 			Vector2 pos = new Vector2 (pointLeft[0].transform.position.x, pointY);
 			
-			GameObject newEnemy = Instantiate (sticks[0], pos, pointLeft[0].rotation) as GameObject;		
+			Instantiate (sticks[0], pos, pointLeft[0].rotation);		
 			// sumonDelay must be positive, or time never falls and the loop never ends.
 			yield return new WaitForSeconds (sumonDelay);
 			time-=sumonDelay;

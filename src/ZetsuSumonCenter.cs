@@ -70,7 +70,7 @@ public class ZetsuSumonCenter : MonoBehaviour {
 				float pointX = Random.Range(pointXMin, pointXMax);
 				Vector2 pos = new Vector2 (transform.position.x + pointX, pointY);
 				// Every right spawn takes pointRight[0]'s rotation, whatever index is drawn.
-				GameObject newEnemy = Instantiate (sticks[indexStick], pos, pointRight[0].rotation) as GameObject;
+				Instantiate (sticks[indexStick], pos, pointRight[0].rotation);
 		
 			} 
 			else {
@@ -79,7 +79,7 @@ public class ZetsuSumonCenter : MonoBehaviour {
 				float pointX = Random.Range(pointXMin, pointXMax);
 				Vector2 pos = new Vector2 (transform.position.x - pointX, pointY);
 				// Every left spawn takes pointLeft[0]'s rotation.
-				GameObject newEnemy = Instantiate (sticks[indexStick], pos, pointLeft[0].rotation) as GameObject;
+				Instantiate (sticks[indexStick], pos, pointLeft[0].rotation);
 				
 			}
 			
