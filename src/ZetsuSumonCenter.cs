@@ -109,14 +109,14 @@ public class ZetsuSumonCenter : MonoBehaviour {
 	/// when none exists.
 	/// </summary>
 	public void SumonGetsu(){
-		 GameObject random=Instantiate(getsu,getsuPos.position,getsuPos.rotation) as GameObject;
+		 GameObject newGetsu=Instantiate(getsu,getsuPos.position,getsuPos.rotation) as GameObject;
 	Debug.Log (getsuPos.rotation.y);
 		// Any non-zero quaternion y, meaning turned, sends "right"; an unturned point sends
 		// "left".
 		if (getsuPos.rotation.y != 0) {
-			random.SendMessage ("SetSide", "right");
+			newGetsu.SendMessage ("SetSide", "right");
 		} else {
-			random.SendMessage ("SetSide", "left");		
+			newGetsu.SendMessage ("SetSide", "left");		
 		}
 
 	}
