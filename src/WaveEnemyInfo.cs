@@ -11,8 +11,7 @@ public class WaveEnemyInfo{
     public WaveEnemyInfo()
     {
         string fileName = "WaveEnemyInfo";
-        LevelContainer tmp = LevelContainer.Load(fileName);
-        levels = tmp.levels;
+        levels = LevelContainer.Load(fileName).levels;
     }
 
     public int GetNumEnemyInWave(int level)
